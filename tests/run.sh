@@ -15,7 +15,7 @@ while IFS='|' read -r arg tone expected; do
     mkdir -p "$key"
     echo "<values><value name=\"Sound\" type=\"string\">$tone</value></values>" > "$key/values.xml"
   fi
-  got=$(MONO_IOMAP=all xvfb-run -a mono "$bin/SoundMgr.exe" $arg 2>&1 | tr '\n' ' ')
+  got=$(MONO_IOMAP=all xvfb-run -a mono "$bin/SoundMgr.exe" $arg 2>&1 | paste -sd' ' -)
   if [ "$got" = "$expected" ]; then
     passed=$((passed + 1))
   else
@@ -23,16 +23,16 @@ while IFS='|' read -r arg tone expected; do
     echo "FAIL: $arg with '$tone': expected '$expected', got '$got'"
   fi
 done <<'CASES'
--m=0|*vibrate*|muteonoff.exe 
+-m=0|*vibrate*|muteonoff.exe
 -m=0|\Windows\Ring.wma|
--m=1|*none*|muteonoff.exe Mute.exe 
--m=1|\Windows\Ring.wma|Mute.exe 
+-m=1|*none*|muteonoff.exe Mute.exe
+-m=1|\Windows\Ring.wma|Mute.exe
 -m=1|*vibrate*|
--m=2|*vibrate*|muteonoff.exe muteonoff.exe 
--m=2|\Windows\Ring.wma|muteonoff.exe 
+-m=2|*vibrate*|muteonoff.exe muteonoff.exe
+-m=2|\Windows\Ring.wma|muteonoff.exe
 -m=2|*none*|
 ||
--m=1||Mute.exe 
+-m=1||Mute.exe
 CASES
 
 echo "$passed passed, $failed failed"
